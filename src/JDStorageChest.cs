@@ -41,11 +41,10 @@ namespace Eco.Mods.TechTree
             // check skips re-adding it when later instances initialize. The footprint is two
             // blocks, the origin and the one at z+1.
             if (WorldObject.GetOccupancy(typeof(JDStorageChest2Object)) == null) WorldObject.AddOccupancy<JDStorageChest2Object>(new List<BlockOccupancy>(){new BlockOccupancy(new Vector3i(0,0,0)),new BlockOccupancy(new Vector3i(0,0,1))});
-            var storage = this.GetComponent<PublicStorageComponent>();
             // Gives the chest 24 slots in a public storage component, so anyone allowed by the
             // property auth component shares the same slots rather than each player having their
             // own.
-            storage.Initialize(24);
+            this.GetComponent<PublicStorageComponent>().Initialize(24);
         }
 
         public override void Destroy()
@@ -104,8 +103,7 @@ namespace Eco.Mods.TechTree
         {
             this.GetComponent<MinimapComponent>().Initialize("Storage");
             if (WorldObject.GetOccupancy(typeof(JDStorageChestObject)) == null) WorldObject.AddOccupancy<JDStorageChestObject>(new List<BlockOccupancy>(){new BlockOccupancy(new Vector3i(0,0,0)),new BlockOccupancy(new Vector3i(0,0,1))});
-            var storage = this.GetComponent<PublicStorageComponent>();
-            storage.Initialize(24);
+            this.GetComponent<PublicStorageComponent>().Initialize(24);
         }
 
         public override void Destroy()
